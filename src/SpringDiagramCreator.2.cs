@@ -1,4 +1,3 @@
-using InputFields;
 using System;
 using System.IO;
 using TMPro;

@@ -1,4 +1,3 @@
-using SpringDATools;
 using System;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public partial class SpringDiagramCreator : MonoBehaviour

@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using TMPro;
-using UnityEngine.SceneManagement;
-using CielaSpike;
 using System;
 using System.IO;
-using UnityEngine.Networking;
 using System.Windows.Forms;
 
 public partial class SpringDiagramCreatorGAS : MonoBehaviour
@@ -14,6 +11,7 @@ public partial class SpringDiagramCreatorGAS : MonoBehaviour
     private Dictionary<string, string> mForDxfValues = null;
 
     private int mSpringAmount = 0;
+    private string mDiagramName = "****";
 
     /// <summary>
     /// Windows-style CRLF line ending used between written lines.
@@ -35,6 +33,80 @@ public partial class SpringDiagramCreatorGAS : MonoBehaviour
         catch (System.Exception ex)
         {
             StringValueContainer.SaveErrorMsg(ex);
+        }
+    }
+
+    /// <summary>
+    /// dxf出力メソッド
+    /// ガスばねの計算結果（ManagerCalculatingGas.ShowCalculateResultと同じ行）をTEXTで出力する
+    /// </summary>
+    /// <param name="sw">出力先（Shift-JIS）</param>
+    /// <returns>true=エラー無し false=エラー有り</returns>
+    public bool CreateDXF(StreamWriter sw)
+    {
+        try
+        {
+            mStreamWriter = sw;
+
+            // 線図名・規格名が無い場合は"****"
+            if (mDiagramName == string.Empty)
+            {
+                mDiagramName = "****";
+            }
+            string specNo = mForDxfValues["GasSpecNo"] == string.Empty ? "****" : mForDxfValues["GasSpecNo"];
+
+            // 値が無いキーはKeyNotFoundExceptionとなり、falseを返す
+            string[] lines = {
+                mDiagramName,
+                specNo,
+                "L = " + mForDxfValues["GasSpLength"] + "mm",
+                "kg/mm = " + mForDxfValues["GasSpringRate"],
+                "ストローク = " + mForDxfValues["GasSpStroke"],
+                "実ストローク = " + mForDxfValues["UsageStroke"],
+                "クリアランス = " + mForDxfValues["Clearance"] + "mm",
+                "---------- SPタワミ ---------",
+                "初圧 = " + mForDxfValues["InitGasPress"] + "kg",
+                "終圧 = " + mForDxfValues["EndGasPress"] + "kg",
+                "---------- kg ---------",
+                "初圧(" + mForDxfValues["InitGasPress"] + "kg) + (ばね定数(" + mForDxfValues["GasSpringRate"] + "kg/mm) x 実ストローク("
+                    + mForDxfValues["UsageStroke"] + "mm)) x " + mSpringAmount.ToString() + "本 = " + mForDxfValues["CalcTotalPress"] + "kg",
+            };
+
+            WritePairs("  0", "SECTION", "  2", "ENTITIES");
+            for (int i = 0; i < lines.Length; i++)
+            {
+                // 1行1TEXT（文字高さ6.5、行送り10.833）
+                string y = (-i * 10.833).ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+                WritePairs("  0", "TEXT", "  8", "0", " 10", "0.0", " 20", y, " 30", "0.0", " 40", "6.5", "  1", lines[i]);
+            }
+            WritePairs("  0", "ENDSEC", "  0", "EOF");
+            mStreamWriter.Flush();
+
+            return true;
+        }
+        catch (Exception ex)
+        {
+            // ファイルを閉じる
+            if (mStreamWriter != null)
+            {
+                mStreamWriter.Close();
+                mStreamWriter.Dispose();
+                mStreamWriter = null;
+            }
+            StringValueContainer.SaveErrorMsg(ex);
+
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// グループコードと値を1行ずつ書き込む
+    /// </summary>
+    private void WritePairs(params string[] values)
+    {
+        foreach (string value in values)
+        {
+            mStreamWriter.Write(value + LF_CODE);
         }
     }
 }
