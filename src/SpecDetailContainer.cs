@@ -7,7 +7,7 @@ public class SpecDetailContainer
     /// <summary>
     /// Plain fields with no checks. Any value is accepted, including zero and negatives.
     /// </summary>
-    private string specNo;
+    private string specNo = string.Empty;
 
     // 外径												
     private float diameterOutside;
