@@ -497,6 +497,7 @@ public class ManagerAppScript : MonoBehaviour
                 //fmm30の値が999のときは、30万回のトグルを使用不可にし、文字"---"にする
                 if ((selectedSpringType == "SWC" || selectedSpringType == "SWG") && rowDataNine == "999") {
                     tgl100.isOn = true;
+                    ManagerCalculating.springUsageCount = 100;
                     tgl30.interactable = false;
                     txtSpecs[9].text = "---";
                 }
