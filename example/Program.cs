@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Picker;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Forms = System.Windows.Forms;
+
+/// <summary>
+/// Does Unity's part for the app: builds the scene, runs Start and a frame, then takes one user
+/// action a line and runs a frame after it, printing what changed:
+///   type FIELD TEXT     types TEXT into a field (an empty TEXT clears it)
+///   on TOGGLE           switches a toggle on
+///   choose PICKER ITEM  picks an item in a picker
+///   press HANDLER       presses the button that calls HANDLER, on the newest panel first
+///   wait SECONDS        lets frames run
+/// A name may be prefixed with its screen (Calc/, Gas/, Search/ ...) where two screens share it.
+/// When the DXF save dialog opens, the next line is the file name to save as; an empty one cancels.
+/// </summary>
+public class Program
+{
+    readonly TextReader input;
+    readonly List<GameObject> panels = new List<GameObject>();
+    Dictionary<object, string> shown = new Dictionary<object, string>();
+    Forms.Timer dialogAnswerer;
+
+    Program(TextReader input) { this.input = input; }
+
+    public static void Main()
+    {
+        Run(Console.In);
+    }
+
+    public static void Run(TextReader input)
+    {
+        Scene.Build();
+        PlayerLoop.StartComponents();
+        PlayerLoop.RunFrame();
+        var host = new Program(input);
+        host.Report(false);
+        try
+        {
+            string line;
+            while ((line = input.ReadLine()) != null)
+            {
+                if (line.Trim() == string.Empty) continue;
+                Console.WriteLine("> " + line);
+                host.Do(line.Trim());
+                PlayerLoop.RunFrame();
+                host.Report(true);
+            }
+        }
+        finally
+        {
+            host.dialogAnswerer?.Dispose();
+        }
+    }
+
+    void Do(string line)
+    {
+        var words = line.Split(new[] { ' ' }, 3);
+        string verb = words[0], name = words.Length > 1 ? words[1] : string.Empty, rest = words.Length > 2 ? words[2] : string.Empty;
+        switch (verb)
+        {
+            case "type":
+                var field = Find<InputField>(name);
+                if (field == null) return;
+                if (!field.interactable) { Console.WriteLine(name + " is locked"); return; }
+                field.text = rest;
+                field.onEndEdit.Invoke(rest);
+                break;
+            case "on":
+                var toggle = Find<Toggle>(name);
+                if (toggle == null) return;
+                if (!toggle.interactable) { Console.WriteLine(name + " is locked"); return; }
+                toggle.isOn = true;
+                break;
+            case "choose":
+                var picker = Find<StringPicker>(name);
+                if (picker != null && !picker.Select(rest)) Console.WriteLine(name + " has no item " + rest);
+                break;
+            case "press":
+                var scope = name.Contains("/") ? name.Substring(0, name.IndexOf('/')) : null;
+                var handler = name.Substring(name.IndexOf('/') + 1);
+                var button = Candidates<Button>(scope, b => b.onClick.Calls(handler)).FirstOrDefault();
+                if (button == null) { Console.WriteLine("no button calls " + handler); return; }
+                if (!button.interactable) { Console.WriteLine(handler + " is disabled"); return; }
+                AnswerDialogs();
+                button.onClick.Invoke();
+                break;
+            case "wait":
+                var until = DateTime.UtcNow.AddSeconds(double.Parse(name));
+                while (DateTime.UtcNow < until)
+                {
+                    Thread.Sleep(30);
+                    PlayerLoop.RunFrame();
+                }
+                break;
+            default:
+                Console.WriteLine("actions: type, on, choose, press, wait");
+                break;
+        }
+    }
+
+    /// <summary>The one active component of that name, on the newest panel that has it first.</summary>
+    T Find<T>(string name) where T : Component
+    {
+        var scope = name.Contains("/") ? name.Substring(0, name.IndexOf('/')) : null;
+        var leaf = name.Substring(name.IndexOf('/') + 1);
+        var found = Candidates<T>(scope, c => c.name == leaf).ToList();
+        if (found.Count == 0) Console.WriteLine("no " + typeof(T).Name + " named " + name);
+        if (found.Count > 1 && panels.All(p => !Ancestors(found[0].transform).Contains(p.transform))) { Console.WriteLine(name + " is on more than one screen: say which, e.g. Calc/" + leaf); return null; }
+        return found.FirstOrDefault();
+    }
+
+    /// <summary>Active components in scope (a screen's name, or all), those on the newest panel first.</summary>
+    IEnumerable<T> Candidates<T>(string scope, Func<T, bool> match) where T : Component
+    {
+        var all = PlayerLoop.rootObjects.SelectMany(r => r.GetComponentsInChildren<T>())
+            .Where(c => match(c) && (scope == null || Ancestors(c.transform).Any(t => t.name == scope))).ToList();
+        return all.OrderBy(c => -panels.FindLastIndex(p => Ancestors(c.transform).Contains(p.transform)));
+    }
+
+    static IEnumerable<Transform> Ancestors(Transform t)
+    {
+        for (; t != null; t = t.parent) yield return t;
+    }
+
+    /// <summary>Prints the panels (pnl...) that opened or closed and each text that changed.</summary>
+    void Report(bool changes)
+    {
+        var open = PlayerLoop.rootObjects.SelectMany(r => r.GetComponentsInChildren<Transform>())
+            .Where(t => t.name.StartsWith("pnl")).Select(t => t.gameObject).ToList();
+        foreach (var closed in panels.Except(open).ToList())
+        {
+            Console.WriteLine("[closed] " + Title(closed));
+            panels.Remove(closed);
+        }
+        var opened = open.Except(panels).ToList();
+        foreach (var panel in opened)
+        {
+            var msg = panel.GetComponent<ManagerMessagePanel>()?.mTxtMsg ?? panel.GetComponent<ManagerPopUpPanel>()?.txtPopupMsg
+                ?? panel.GetComponentsInChildren<Text>().FirstOrDefault();
+            Console.WriteLine("[open] " + Title(panel) + (msg != null ? "\n" + msg.text : string.Empty));
+            panels.Add(panel);
+        }
+
+        var now = new Dictionary<object, string>();
+        foreach (var c in PlayerLoop.rootObjects.SelectMany(r => r.GetComponentsInChildren<Component>()))
+        {
+            var text = c is Text t ? t.text : c is InputField f ? f.text : c is TextMeshProUGUI tmp ? tmp.text : c is Toggle tg ? (tg.isOn ? "on" : "off") : null;
+            if (c is StringPicker picker)
+            {
+                text = string.Join(" ", picker.content.transform.Cast<Transform>().Select(i => i.GetComponent<Text>().text));
+            }
+            // picker items show in their picker's line
+            if (text == null || c.transform.parent?.parent?.GetComponent<StringPicker>() != null) continue;
+            now[c] = text;
+            shown.TryGetValue(c, out var before);
+            if (changes && text != before && (before != null || text != string.Empty) && !opened.Any(p => Ancestors(c.transform).Contains(p.transform)))
+            {
+                Console.WriteLine("  " + c.name + " = " + text);
+            }
+        }
+        shown = now;
+    }
+
+    static string Title(GameObject panel)
+    {
+        var title = panel.GetComponent<ManagerMessagePanel>()?.mTxtTitle ?? panel.GetComponent<ManagerPopUpPanel>()?.txtTitleMsg;
+        return title != null ? title.text : panel.name;
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs that a button opens: the save dialog takes the next input line as
+    /// its file name (an empty line cancels); a question it asks, such as whether to overwrite, is
+    /// answered yes.
+    /// </summary>
+    void AnswerDialogs()
+    {
+        if (dialogAnswerer != null) return;
+        var answered = new HashSet<Forms.Form>();
+        dialogAnswerer = new Forms.Timer { Interval = 100 };
+        dialogAnswerer.Tick += (sender, e) =>
+        {
+            var form = Forms.Application.OpenForms.Cast<Forms.Form>().LastOrDefault();
+            if (form == null || !answered.Add(form)) return;
+            var button = form.AcceptButton as Forms.Button;
+            var nameBox = Controls(form).OfType<Forms.ComboBox>().FirstOrDefault(box => box.DropDownStyle == Forms.ComboBoxStyle.DropDown);
+            if (nameBox != null)
+            {
+                var path = input.ReadLine();
+                Console.WriteLine("> " + path);
+                if (string.IsNullOrEmpty(path)) button = form.CancelButton as Forms.Button; else nameBox.Text = path;
+            }
+            form.BeginInvoke((Action)button.PerformClick);
+        };
+        dialogAnswerer.Start();
+    }
+
+    static IEnumerable<Forms.Control> Controls(Forms.Control control)
+    {
+        return new[] { control }.Concat(control.Controls.Cast<Forms.Control>().SelectMany(Controls));
+    }
+}
