@@ -357,6 +357,7 @@ public class ManagerMessagePanel : MonoBehaviour
         {
             var address = PlayerPrefs.GetString("SendToMailAdress", "");
             string toAddress = string.Empty;
+            Mail(address, mTxtTitle.text, mTxtMsg.text, mFilePath);
         }
         catch (Exception e)
         {
@@ -372,6 +373,7 @@ public class ManagerMessagePanel : MonoBehaviour
     /// <param name="filePath"></param>
     public static void SendWithImage(string mailTo, string subject, string body, string filePath)
     {
+        Mail(mailTo, subject, body, filePath);
     }
     /// <summary>
     /// メール送信
