@@ -17,6 +17,7 @@ using Forms = System.Windows.Forms;
 ///   choose PICKER ITEM  picks an item in a picker
 ///   press HANDLER       presses the button that calls HANDLER, on the newest panel first
 ///   wait SECONDS        lets frames run
+///   pause, resume       sends the app to the background and brings it back
 /// A name may be prefixed with its screen (Calc/, Gas/, Search/ ...) where two screens share it.
 /// When the DXF save dialog opens, the next line is the file name to save as; an empty one cancels.
 /// </summary>
@@ -99,8 +100,12 @@ public class Program
                     PlayerLoop.RunFrame();
                 }
                 break;
+            case "pause":
+            case "resume":
+                PlayerLoop.Pause(verb == "pause");
+                break;
             default:
-                Console.WriteLine("actions: type, on, choose, press, wait");
+                Console.WriteLine("actions: type, on, choose, press, wait, pause, resume");
                 break;
         }
     }

@@ -11,7 +11,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 using UnityEngine.Events;
 
 namespace UnityEngine
@@ -269,17 +269,26 @@ namespace UnityEngine
             pendingDestroy.Clear();
         }
 
+        /// <summary>The app going to the background (true) or coming back to the front (false).</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (var b in Behaviours())
+            {
+                SendMessage(b, "OnApplicationPause", paused);
+            }
+        }
+
         static List<MonoBehaviour> Behaviours()
         {
             return roots.ToList().SelectMany(r => r.GetComponentsInChildren<MonoBehaviour>()).Where(b => b.enabled).ToList();
         }
 
-        static void SendMessage(MonoBehaviour behaviour, string method)
+        static void SendMessage(MonoBehaviour behaviour, string method, params object[] args)
         {
-            var m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+            var m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null);
             try
             {
-                m?.Invoke(behaviour, null);
+                m?.Invoke(behaviour, args);
             }
             catch (TargetInvocationException e)
             {
@@ -423,24 +432,34 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Set(key, value); }
     }
 
-    /// <summary>Fetches the address over HTTP in the background; the frame does not wait for it.</summary>
+    /// <summary>Fetches the address over HTTP on a thread of its own; the frame does not wait for it.</summary>
     public class WWW
     {
-        readonly Task<string> fetch;
+        volatile bool done;
+        string result = string.Empty;
+        string failure;
 
         public WWW(string url)
         {
-            fetch = Task.Run(() =>
+            new Thread(() =>
             {
-                using (var client = new WebClient { Encoding = Encoding.UTF8 })
+                try
                 {
-                    return client.DownloadString(url);
+                    using (var client = new WebClient { Encoding = Encoding.UTF8 })
+                    {
+                        result = client.DownloadString(url);
+                    }
                 }
-            });
+                catch (Exception e)
+                {
+                    failure = e.GetBaseException().Message;
+                }
+                done = true;
+            }) { IsBackground = true }.Start();
         }
 
-        public bool isDone => fetch.IsCompleted;
-        public string error => fetch.IsFaulted ? fetch.Exception.GetBaseException().Message : null;
-        public string text => fetch.Status == TaskStatus.RanToCompletion ? fetch.Result : string.Empty;
+        public bool isDone => done;
+        public string error => done ? failure : null;
+        public string text => done && failure == null ? result : string.Empty;
     }
 }
