@@ -84,11 +84,9 @@ public class Program
                 if (picker != null && !picker.Select(rest)) Console.WriteLine(name + " has no item " + rest);
                 break;
             case "press":
-                var scope = name.Contains("/") ? name.Substring(0, name.IndexOf('/')) : null;
-                var handler = name.Substring(name.IndexOf('/') + 1);
-                var button = Candidates<Button>(scope, b => b.onClick.Calls(handler)).FirstOrDefault();
-                if (button == null) { Console.WriteLine("no button calls " + handler); return; }
-                if (!button.interactable) { Console.WriteLine(handler + " is disabled"); return; }
+                var button = Find<Button>(name, (b, handler) => b.onClick.Calls(handler));
+                if (button == null) return;
+                if (!button.interactable) { Console.WriteLine(name + " is disabled"); return; }
                 AnswerDialogs();
                 button.onClick.Invoke();
                 break;
@@ -110,29 +108,28 @@ public class Program
         }
     }
 
-    /// <summary>The one active component of that name, on the newest panel that has it first.</summary>
-    T Find<T>(string name) where T : Component
+    /// <summary>
+    /// The one active component of that name (a button: that calls that handler), on the newest
+    /// panel first; "Screen/name" looks on that screen only.
+    /// </summary>
+    T Find<T>(string name, Func<T, string, bool> match = null) where T : Component
     {
         var scope = name.Contains("/") ? name.Substring(0, name.IndexOf('/')) : null;
         var leaf = name.Substring(name.IndexOf('/') + 1);
-        var found = Candidates<T>(scope, c => c.name == leaf).ToList();
-        if (found.Count == 0) Console.WriteLine("no " + typeof(T).Name + " named " + name);
-        if (found.Count > 1 && panels.All(p => !Ancestors(found[0].transform).Contains(p.transform))) { Console.WriteLine(name + " is on more than one screen: say which, e.g. Calc/" + leaf); return null; }
+        var found = PlayerLoop.rootObjects.SelectMany(r => r.GetComponentsInChildren<T>())
+            .Where(c => (match ?? ((x, n) => x.name == n))(c, leaf) && (scope == null || Ancestors(c.transform).Any(t => t.name == scope)))
+            .OrderBy(c => -panels.FindLastIndex(p => Under(c, p))).ToList();
+        if (found.Count == 0) Console.WriteLine("no " + typeof(T).Name + " " + name);
+        if (found.Count > 1 && !panels.Any(p => Under(found[0], p))) { Console.WriteLine(name + " is on more than one screen: say which, e.g. Calc/" + name); return null; }
         return found.FirstOrDefault();
-    }
-
-    /// <summary>Active components in scope (a screen's name, or all), those on the newest panel first.</summary>
-    IEnumerable<T> Candidates<T>(string scope, Func<T, bool> match) where T : Component
-    {
-        var all = PlayerLoop.rootObjects.SelectMany(r => r.GetComponentsInChildren<T>())
-            .Where(c => match(c) && (scope == null || Ancestors(c.transform).Any(t => t.name == scope))).ToList();
-        return all.OrderBy(c => -panels.FindLastIndex(p => Ancestors(c.transform).Contains(p.transform)));
     }
 
     static IEnumerable<Transform> Ancestors(Transform t)
     {
         for (; t != null; t = t.parent) yield return t;
     }
+
+    static bool Under(Component c, GameObject panel) { return Ancestors(c.transform).Contains(panel.transform); }
 
     /// <summary>Prints the panels (pnl...) that opened or closed and each text that changed.</summary>
     void Report(bool changes)
@@ -165,7 +162,7 @@ public class Program
             if (text == null || c.transform.parent?.parent?.GetComponent<StringPicker>() != null) continue;
             now[c] = text;
             shown.TryGetValue(c, out var before);
-            if (changes && text != before && (before != null || text != string.Empty) && !opened.Any(p => Ancestors(c.transform).Contains(p.transform)))
+            if (changes && text != before && (before != null || text != string.Empty) && !opened.Any(p => Under(c, p)))
             {
                 Console.WriteLine("  " + c.name + " = " + text);
             }

@@ -199,7 +199,7 @@ public class JobTests
     {
         var output = App.Run(GasInputs.With(change, "press Gas/ShowCalculateResult"));
         Assert.StartsWith("[open] 入力値エラー\n" + message, After(output, "press Gas/ShowCalculateResult"));
-        Assert.Contains("no button calls OnClickCreateDxfFile", App.Run(GasInputs.With(change, "press Gas/ShowCalculateResult", "press OnClickCreateDxfFile")));
+        Assert.Contains("no Button OnClickCreateDxfFile", App.Run(GasInputs.With(change, "press Gas/ShowCalculateResult", "press OnClickCreateDxfFile")));
     }
 
     [Fact]
