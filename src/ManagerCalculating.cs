@@ -774,11 +774,11 @@ public class ManagerCalculating : MonoBehaviour
             string iniPressStr = inptInitialPress.text;
             string strokeStr = inptStroke.text;
 
-            if (iniPressStr != string.Empty && strokeStr != string.Empty)
+            if (strokeStr != string.Empty)
             {
-                // Compressed length = free spring length − (preload + stroke). It is left
-                // untouched when either input is empty.
-                var springLength = SpecDetailContainer.specDetail.SpringLength - (float.Parse(iniPressStr) + float.Parse(strokeStr));
+                // Compressed length = free spring length − (preload + stroke), an empty preload
+                // counting as 0. It is left untouched when the stroke is empty.
+                var springLength = SpecDetailContainer.specDetail.SpringLength - ((iniPressStr == string.Empty ? 0 : float.Parse(iniPressStr)) + float.Parse(strokeStr));
                 txtDisplayTexts[4].text = springLength.ToString();
             }
         }
@@ -880,8 +880,8 @@ public class ManagerCalculating : MonoBehaviour
 
             var iniPress = inptInitialPress.text;
 
-            // A preload that is empty or not positive becomes "0" for the totals below. The kg and
-            // N rows still parse the raw field.
+            // A preload that is empty or not positive becomes "0" for the totals and the kg and N
+            // rows below.
             if (iniPress == "" || float.Parse(iniPress) <= 0)
             {
                 iniPress = "0";
@@ -998,9 +998,7 @@ public class ManagerCalculating : MonoBehaviour
                         sp++;
                         txtShowResult += "------------ kg ------------\n";
                         sp++;
-                        // With an empty preload field this parse throws, the catch shows the error
-                        // panel, and no summary appears.
-                        if (float.Parse(inptInitialPress.text) > 0)
+                        if (float.Parse(iniPress) > 0)
                         {
                             txtShowResult += "初圧 = " + inptInitialPress.text + "mm --> " + txtDisplayTexts[5].text + "kgX" + spUsage.ToString() + "=" + txtDisplayTexts[6].text + "kg\n";
                             sp++;
@@ -1021,7 +1019,7 @@ public class ManagerCalculating : MonoBehaviour
                         sp++;
                         txtShowResult += "------------- N -----------\n";
                         sp++;
-                        if (float.Parse(inptInitialPress.text) > 0)
+                        if (float.Parse(iniPress) > 0)
                         {
                             txtShowResult += "初圧 = " + inptInitialPress.text + "mm --> " + aturyoku_N_1p.ToString() + "NX" + spUsage.ToString() + "=" + txtDisplayTexts[7].text + "N\n";
                             sp++;
@@ -1118,7 +1116,7 @@ public class ManagerCalculating : MonoBehaviour
                         txtShowResult += "------------ kg ------------\n";
                         sp++;
 
-                        if (float.Parse(inptInitialPress.text) > 0)
+                        if (float.Parse(iniPress) > 0)
                         {
                             txtShowResult += "初圧 = " + inptInitialPress.text + "mm --> " + txtDisplayTexts[5].text + "kgX" + spUsage.ToString() + "=" + txtDisplayTexts[6].text + "kg\n";
                             sp++;
@@ -1142,7 +1140,7 @@ public class ManagerCalculating : MonoBehaviour
                         txtShowResult += "------------- N -----------\n";
                         sp++;
 
-                        if (float.Parse(inptInitialPress.text) > 0)
+                        if (float.Parse(iniPress) > 0)
                         {
                             txtShowResult += "初圧 = " + inptInitialPress.text + "mm --> " + aturyoku_N_1p.ToString() + "NX" + spUsage.ToString() + "=" + txtDisplayTexts[7].text + "N\n";
                             sp++;
@@ -1156,9 +1154,8 @@ public class ManagerCalculating : MonoBehaviour
                         if (inptBtmDead.text != "" && float.Parse(inptBtmDead.text) > 0)
                         {
                             // The per-spring N value is derived from the total label. A label
-                            // holding NONE_VALUE fails to parse, and the catch shows the error
-                            // panel.
-                            kaisiatsuN = float.Parse(txtDisplayTexts[10].text) / spUsage;
+                            // holding NONE_VALUE (no force, e.g. with the preload empty) counts as 0.
+                            kaisiatsuN = txtDisplayTexts[10].text == NONE_VALUE ? 0 : float.Parse(txtDisplayTexts[10].text) / spUsage;
                             txtShowResult += "加工開始 = " + kakou.ToString() + "mm --> " + kaisiatsuN.ToString() + "NX" + spUsage.ToString() + "=" + txtDisplayTexts[10].text + "N\n";
                             sp++;
                         }

@@ -148,6 +148,12 @@ public class JobTests
         Assert.Contains("[open] 計算結果\nSWH 16-50\nL = 50\nkg/mm = 13.31\nN/mm = 130.53\n圧縮長 = 37mm\n", sheet);
         Assert.Contains("終圧 = 13mm --> 173.03kgX1=173.03kg\n", sheet);
         Assert.Contains("ST = 10  ( 使用回数 50万回 )", sheet);
+        var noPreload = App.Run(App.ChooseSwh16x50.With("type inptStroke 10", "press Calc/ShowCalculateResult", "press CloseWindow",
+                                                        "press OnClickToggleCalcSpPressOnly", "type inptBtmDead 2", "press Calc/ShowCalculateResult"));
+        var full = After(noPreload, "press Calc/ShowCalculateResult", 0);
+        Assert.Contains("圧縮長 = 40mm\n", full);
+        Assert.Contains("初圧 = 0kg\n終圧 = 10mm --> 133.1kgX1=133.1kg\n", full);
+        Assert.Contains("加工開始 = 8mm --> 0NX1=---N\n", After(noPreload, "press Calc/ShowCalculateResult", 1));
     }
 
     [Fact]
