@@ -219,8 +219,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         }
         catch (Exception er)
         {
-            StreamWriter.Close();
-            StreamWriter.Dispose();
+            StreamWriter?.Close();
+            StreamWriter?.Dispose();
             this.mStreamWriter = null;
 
             StringValueContainer.SaveErrorMsg(er);
@@ -515,8 +515,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         }
         catch (Exception er)
         {
-            StreamWriter.Close();
-            StreamWriter.Dispose();
+            StreamWriter?.Close();
+            StreamWriter?.Dispose();
             this.mStreamWriter = null;
 
             StringValueContainer.SaveErrorMsg(er);

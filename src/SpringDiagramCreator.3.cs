@@ -300,8 +300,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
             // On failure the writer is closed, disposed and set to null, so any later section
             // writer that uses mStreamWriter would fail. Callers should stop the export when this
             // returns false.
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             StringValueContainer.SaveErrorMsg(e);
             return false;

@@ -409,8 +409,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
 
             // The writer is closed and dropped here, so one failed entity aborts the whole file.
             // Any later call that writes through the field would find it null.
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
 
             // エラーメッセージ保持

@@ -237,10 +237,10 @@ public partial class SpringDiagramCreator : MonoBehaviour
         catch (Exception e)
         {
             // ファイルを閉じる
-            mStreamWriter.Close();
+            mStreamWriter?.Close();
             // Close already releases the stream; Dispose after it is harmless, and the null
             // assignment marks the writer as unusable for callers.
-            mStreamWriter.Dispose();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             // エラーメッセージ
             StringValueContainer.SaveErrorMsg(e);
@@ -469,8 +469,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         catch (Exception e)
         {
             // ファイルを閉じる
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             // エラーメッセージ
             StringValueContainer.SaveErrorMsg(e);
@@ -543,8 +543,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
                 if (mMeshingValue > 0)
                 {
                     // Data7 and Data8 are called only when meshing is positive; their return
-                    // values are ignored, so if one fails and closes the writer, the next write
-                    // still runs against a null writer and throws into this method's catch.
+                    // values are ignored, so if one fails and closes the writer, the next steps
+                    // still run against a null writer and fail in their own catch.
                     Dxf_Data7();
                     Dxf_Data8();
 
@@ -603,8 +603,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         catch (Exception e)
         {
             // ファイルを閉じる
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             // エラーメッセージ
             StringValueContainer.SaveErrorMsg(e);
@@ -630,8 +630,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         catch (Exception e)
         {
             // ファイルを閉じる
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             // エラーメッセージ
             StringValueContainer.SaveErrorMsg(e);

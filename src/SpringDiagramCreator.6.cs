@@ -489,8 +489,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
         {
             // Dispose is called after Close on the same writer, and then the field is set to null.
             // Any later write in the same export would throw NullReferenceException.
-            mStreamWriter.Close();
-            mStreamWriter.Dispose();
+            mStreamWriter?.Close();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
 
             // The error is recorded and not rethrown, so the caller continues unless it checks the

@@ -456,10 +456,10 @@ public partial class SpringDiagramCreator : MonoBehaviour
         catch (System.Exception ex)
         {
             // ファイルをクローズ
-            this.mStreamWriter.Close();
+            this.mStreamWriter?.Close();
             // After a failure the writer is disposed and set to null. Any code that runs after
             // this method must check the field before writing again.
-            this.mStreamWriter.Dispose();
+            this.mStreamWriter?.Dispose();
             this.mStreamWriter = null;
             // The error is logged here and not rethrown, so the caller gets no exception and must
             // detect a failure through the null writer. Part of the label list may already have

@@ -496,10 +496,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
             mStreamWriter.Write("6.5" + LF_CODE);
             // 値
             mStreamWriter.Write("  1" + LF_CODE);
-            // The total here is read from "StartProcKgf", the same entry the kg section uses,
-            // while the line is labelled N.
             mStreamWriter.Write("加工開始 = " + mForDxfValues["kakou"] + "mm --> " +
-                mForDxfValues["kaisiatsuN"] + "NX" + mSpringAmount.ToString() + "=" + mForDxfValues["StartProcKgf"] + "N\r\n");
+                mForDxfValues["kaisiatsuN"] + "NX" + mSpringAmount.ToString() + "=" + mForDxfValues["StartProcN"] + "N\r\n");
             mStreamWriter.Write("  0" + LF_CODE);
 
             mStreamWriter.Write("TEXT" + LF_CODE);
@@ -565,10 +563,10 @@ public partial class SpringDiagramCreator : MonoBehaviour
             // On failure the writer is closed and set to null, so any later write through
             // mStreamWriter by the caller will throw a NullReferenceException unless it checks for
             // null first.
-            mStreamWriter.Close();
+            mStreamWriter?.Close();
             // Dispose after Close repeats the same release; calling it on a closed StreamWriter
             // does not throw.
-            mStreamWriter.Dispose();
+            mStreamWriter?.Dispose();
             mStreamWriter = null;
             // The exception is logged here and not rethrown, so the caller does not learn that
             // this method failed.

@@ -390,8 +390,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
 			// On any write error the writer is closed and cleared, so nothing further can be
 			// appended to a half-written entity. The error is recorded instead of rethrown, so
 			// callers get no exception from this method.
-			mStreamWriter.Close();
-			mStreamWriter.Dispose();
+			mStreamWriter?.Close();
+			mStreamWriter?.Dispose();
 			mStreamWriter = null;
 
 			StringValueContainer.SaveErrorMsg(exception);
@@ -411,8 +411,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
 		}
 		catch (Exception exception)
 		{
-			mStreamWriter.Close();
-			mStreamWriter.Dispose();
+			mStreamWriter?.Close();
+			mStreamWriter?.Dispose();
 			mStreamWriter = null;
 
 			StringValueContainer.SaveErrorMsg(exception);

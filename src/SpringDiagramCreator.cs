@@ -99,8 +99,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
 
 
 			// The order is fixed because each method continues the group-code stream where the one
-			// before it stopped. If a step fails, the writer is set to null. The next step then
-			// throws, and the outer catch returns false.
+			// before it stopped. If a step fails, the writer is set to null. The later steps then
+			// fail on it and return false, and so does SaveDxf, whose result is returned.
 			Dxf_Data1();
 			Dxf_Data2();
 			Dxf_Data3();
@@ -112,9 +112,7 @@ public partial class SpringDiagramCreator : MonoBehaviour
 
 			// SaveDxf runs only after all eight section writers have been called. Its exceptions
 			// are also turned into a false result.
-			SaveDxf();
-
-			return true;
+			return SaveDxf();
 		}
 		catch (Exception e)
 		{
@@ -460,8 +458,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
 		}
 		catch (Exception e)
 		{
-			mStreamWriter.Close();
-			mStreamWriter.Dispose();
+			mStreamWriter?.Close();
+			mStreamWriter?.Dispose();
 
 			mStreamWriter = null;
 

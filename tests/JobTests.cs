@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -169,6 +170,23 @@ public class JobTests
         {
             Assert.Contains(text, texts);
         }
+        var springOnly = NewDxfPath();
+        App.Run(App.ChooseSwh16x50.With("press OnClickToggleCalcSpPressOnly", "type inptInitialPress 3", "type inptStroke 10", "type inptBtmDead 2",
+                                        "type inptUsage 2", "press Calc/ShowCalculateResult", "press OnClickCreateDxfFile", springOnly));
+        Assert.Contains("加工開始 = 11mm --> 1435.83NX2=2871.66N", GasDxfTests.DxfTexts(springOnly));
+    }
+
+    [Fact]
+    public void CoilDiagramStepsAfterAFailedOneReturnFalse()
+    {
+        var creator = new SpringDiagramCreator();
+        creator.SetParameter(new Dictionary<string, string> { { "InitPress", "" }, { "Thickness", "" }, { "Meshing", "" }, { "BtmDead", "2" } }, false, 1, "d");
+        using (var writer = new StreamWriter(NewDxfPath()))
+        {
+            Assert.False(creator.CreateDXF(writer));
+        }
+        Assert.False(creator.Dxf_Data8());
+        Assert.False(creator.SaveDxf());
     }
 
     [Fact]
