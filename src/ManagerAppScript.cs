@@ -558,7 +558,7 @@ public class ManagerAppScript : MonoBehaviour
     /// them.
     /// </summary>
     private string selectedWireType = "丸線";
-    private string selectedSpringType = "WY";
+    private string selectedSpringType = "SWY";
     private string selectedDiameter = "3";
     private string selectedLength = "5";
 

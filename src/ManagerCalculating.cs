@@ -192,6 +192,7 @@ public class ManagerCalculating : MonoBehaviour
                     txtDisplayTexts[0].text = pressResult.ToString() + " kgf";
                 }
 
+                AturyokuKeisan();
                 Tawami_Hyoji();
             }
         }

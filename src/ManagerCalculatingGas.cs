@@ -546,6 +546,8 @@ public class ManagerCalculatingGas : MonoBehaviour
             txtSpringRate.text = NONE_VALUE;
             txtTotalSetPressure.text = NONE_VALUE;
             txtTotalSetPressure2.text = NONE_VALUE;
+            txtTotalPressure.text = NONE_VALUE;
+            txtTotalPressure2.text = NONE_VALUE;
 
             // 各値初期化
             mTotalPressure = 0;
