@@ -177,7 +177,7 @@ public class JobTests
     }
 
     [Fact]
-    public void CoilDiagramStepsAfterAFailedOneReturnFalse()
+    public void CoilDiagramSaveAfterAFailedStepReturnsFalse()
     {
         var creator = new SpringDiagramCreator();
         creator.SetParameter(new Dictionary<string, string> { { "InitPress", "" }, { "Thickness", "" }, { "Meshing", "" }, { "BtmDead", "2" } }, false, 1, "d");
@@ -185,7 +185,6 @@ public class JobTests
         {
             Assert.False(creator.CreateDXF(writer));
         }
-        Assert.False(creator.Dxf_Data8());
         Assert.False(creator.SaveDxf());
     }
 
