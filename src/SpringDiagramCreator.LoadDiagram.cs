@@ -6,7 +6,7 @@ using UnityEngine.UI;
 
 public partial class SpringDiagramCreator : MonoBehaviour
 {
-    #region " B. public method "
+    #region " public method "
 
     #region " public method Dxf_Data3() "
 
@@ -527,5 +527,5 @@ public partial class SpringDiagramCreator : MonoBehaviour
 
     #endregion " public method Dxf_Data4() "
 
-    #endregion " B. public method "
+    #endregion " public method "
 }
