@@ -456,10 +456,10 @@ public class ManagerAppScript : MonoBehaviour
             // ones.
             foreach (DataRow row in dt.Rows) {
                 //文字列であることを明示し、Textを変更
-                string rowDataOne = (string)row["NO"];
-                txtSpecs[0].text = rowDataOne;
-                SpecDetailContainer.specDetail.SpecNo = rowDataOne;
-                txtSpecNoCalc.text = rowDataOne;
+                string specNo = (string)row["NO"];
+                txtSpecs[0].text = specNo;
+                SpecDetailContainer.specDetail.SpecNo = specNo;
+                txtSpecNoCalc.text = specNo;
 
                 txtSpecs[1].text = row["D1"].ToString();
                 SpecDetailContainer.specDetail.DiameterOutside = float.Parse(row["D1"].ToString());
@@ -472,10 +472,10 @@ public class ManagerAppScript : MonoBehaviour
                 SpecDetailContainer.specDetail.SpringLength = float.Parse(row["L"].ToString());
 
                 // Lmin is read only for round wire. For square wire the field shows "---" and
-                // specDetail.Lmim keeps whatever value it held before.
+                // specDetail.Lmin keeps whatever value it held before.
                 if (selectedWireType == "丸線") {
                     txtSpecs[4].text = row["Lmin"].ToString();
-                    SpecDetailContainer.specDetail.Lmim = float.Parse(row["Lmin"].ToString());
+                    SpecDetailContainer.specDetail.Lmin = float.Parse(row["Lmin"].ToString());
                 }
                 else {
                     txtSpecs[4].text = "---";
@@ -493,9 +493,9 @@ public class ManagerAppScript : MonoBehaviour
                 txtSpecs[8].text = row["fmm50"].ToString();
                 SpecDetailContainer.specDetail.Fmm50 = row["fmm50"].ToString();
 
-                string rowDataNine = row["fmm30"].ToString();
+                string fmm30 = row["fmm30"].ToString();
                 //fmm30の値が999のときは、30万回のトグルを使用不可にし、文字"---"にする
-                if ((selectedSpringType == "SWC" || selectedSpringType == "SWG") && rowDataNine == "999") {
+                if ((selectedSpringType == "SWC" || selectedSpringType == "SWG") && fmm30 == "999") {
                     tgl100.isOn = true;
                     ManagerCalculating.springUsageCount = 100;
                     tgl30.interactable = false;
@@ -507,7 +507,7 @@ public class ManagerAppScript : MonoBehaviour
                     if (selectedWireType != "丸線") {
                         tgl30.interactable = true;
                     }
-                    txtSpecs[9].text = rowDataNine;
+                    txtSpecs[9].text = fmm30;
                 }
 
                 //最大タワミ量更新
@@ -528,7 +528,7 @@ public class ManagerAppScript : MonoBehaviour
 
                 // Fmm30 is stored as the raw text, so a 999 value is kept as "999" even when the
                 // screen shows "---".
-                SpecDetailContainer.specDetail.Fmm30 = rowDataNine;
+                SpecDetailContainer.specDetail.Fmm30 = fmm30;
             }
         }
         catch (Exception ex) {

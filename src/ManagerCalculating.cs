@@ -1186,9 +1186,9 @@ public class ManagerCalculating : MonoBehaviour
     {
         try{
             Canvas canvas = GameObject.Find("Canvas").GetComponent<Canvas>();
-            GameObject tgtMsgPanlePrefab = (GameObject)Resources.Load("Prefabs/pnlMessageWindow");
+            GameObject tgtMsgPanelPrefab = (GameObject)Resources.Load("Prefabs/pnlMessageWindow");
             Vector3 pos = new Vector3(0, 0, 0);
-            GameObject msgPanel = Instantiate(tgtMsgPanlePrefab, pos, Quaternion.identity);
+            GameObject msgPanel = Instantiate(tgtMsgPanelPrefab, pos, Quaternion.identity);
             ManagerMessagePanel msgPlMgr = msgPanel.GetComponent<ManagerMessagePanel>();
 
             msgPlMgr.SetMsgText(msgText);

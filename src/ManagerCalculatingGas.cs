@@ -480,8 +480,8 @@ public class ManagerCalculatingGas : MonoBehaviour
             var cnvs = GameObject.Find("Canvas").GetComponent<Canvas>();
             var prfObj = (GameObject)Resources.Load("Prefabs/pnlMessageWindow");
 
-            var mesgWpnlPrt = new Vector3(0f, 0f, 0f);
-            var msgWndObj = Instantiate(prfObj, mesgWpnlPrt, Quaternion.identity);
+            var msgWndPos = new Vector3(0f, 0f, 0f);
+            var msgWndObj = Instantiate(prfObj, msgWndPos, Quaternion.identity);
 
             var mmp = msgWndObj.GetComponent<ManagerMessagePanel>();
             mmp.SetMsgText(msgText);
@@ -509,8 +509,8 @@ public class ManagerCalculatingGas : MonoBehaviour
                 {
                     inptGasSpAmnt = "1";
                 }
-                var num = int.Parse(inptGasSpAmnt);
-                mmp.DeliveryData(dic, num ,false);
+                var gasSpAmount = int.Parse(inptGasSpAmnt);
+                mmp.DeliveryData(dic, gasSpAmount ,false);
             }
 
             // With worldPositionStays false, the panel takes on the canvas layout instead of

@@ -123,7 +123,7 @@ public class ManagerCoilSpringSearch : MonoBehaviour
                 mListConformSpring = new List<string>();
                 mListSdcfs = new List<SpecDetailContainerForSearch>();
 
-                SearchConfirmSpring();
+                SearchConformSpring();
             }
         }
         catch (Exception e)
@@ -145,8 +145,8 @@ public class ManagerCoilSpringSearch : MonoBehaviour
             var cnvs = GameObject.Find("Canvas").GetComponent<Canvas>();
             var prfObj = (GameObject)Resources.Load("Prefabs/pnlMessageWindow");
 
-            var mesgWpnlPrt = new Vector3(0f, 0f, 0f);
-            var msgWndObj = Instantiate(prfObj, mesgWpnlPrt, Quaternion.identity);
+            var msgWndPos = new Vector3(0f, 0f, 0f);
+            var msgWndObj = Instantiate(prfObj, msgWndPos, Quaternion.identity);
 
             var mmp = msgWndObj.GetComponent<ManagerMessagePanel>();
             mmp.SetMsgText(msgText);
@@ -161,18 +161,18 @@ public class ManagerCoilSpringSearch : MonoBehaviour
         }
     }
 
-    void SearchConfirmSpring()
+    void SearchConformSpring()
     {
         try
         {
             foreach (var tgtSp in WireTypeEntity.roundSpringType)
             {
-                QueryColiSpring(tgtSp);
+                QueryCoilSpring(tgtSp);
             }
 
             foreach (var tgtSp in WireTypeEntity.squareSpringType)
             {
-                QueryColiSpring(tgtSp);
+                QueryCoilSpring(tgtSp);
             }
 
             CalculateProcessPressure();
@@ -183,15 +183,15 @@ public class ManagerCoilSpringSearch : MonoBehaviour
         }
     }
 
-    void QueryColiSpring(string tgtSpring)
+    void QueryCoilSpring(string tgtSpring)
     {
         try
         {
             // A non-numeric diameter throws and aborts the whole search.
-            float WD = float.Parse(inptSpringDiameterB.text);
+            float SpringDiameterB = float.Parse(inptSpringDiameterB.text);
             var strSQL = "select NO, L, kgf_mm," + mMaxDeflection + " from "
             + tgtSpring
-            + " where D1 = " + WD
+            + " where D1 = " + SpringDiameterB
             + " and (" + mMaxDeflection + " != '---' AND " + mMaxDeflection + " != 999)";
 
             var tgt = ManagerAppScript.mSqlDB.ExecuteQuery(strSQL);
@@ -224,7 +224,7 @@ public class ManagerCoilSpringSearch : MonoBehaviour
         }
         catch
         {
-            // On failure the list is dropped and the exception rethrown, so SearchConfirmSpring
+            // On failure the list is dropped and the exception rethrown, so SearchConformSpring
             // logs it and skips the pressure step.
             if (mListSdcfs != null)
             {
@@ -254,15 +254,15 @@ public class ManagerCoilSpringSearch : MonoBehaviour
 
                 // This is free length minus compressed length. Example: L 100 and compression 70
                 // give 30 mm. Springs whose allowed deflection is below this are skipped.
-                float setPressure = SpringLength - CompressionLengthB;
-                if ((MaxDeflection - setPressure) < 0)
+                float setDeflection = SpringLength - CompressionLengthB;
+                if ((MaxDeflection - setDeflection) < 0)
                 {
                     continue;
                 }
 
                 // Example: 30 mm, thickness 2, engagement 3, 5 kgf/mm and 4 springs give (30 - 5)
                 // × 5 × 4 = 500.
-                var cpPres = ((setPressure - PadStrokeB + PadStrokeB - (ThicknessB + EngagementB)) * PerKgfmm) * UsedNumB;
+                var cpPres = ((setDeflection - PadStrokeB + PadStrokeB - (ThicknessB + EngagementB)) * PerKgfmm) * UsedNumB;
                 if (cpPres >= RequiredPressure)
                 {
                     // Matching spec numbers accumulate as CRLF-separated lines.

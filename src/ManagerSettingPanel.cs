@@ -29,8 +29,8 @@ public class ManagerSettingPanel : MonoBehaviour
         try
         {
             //キーからせん断係数取得 ない場合は35
-            var sinriu = PlayerPrefs.GetFloat("ShearCoefficient", 35f);
-            inptShearCoefficient.text = sinriu.ToString();
+            var shearCoefficient = PlayerPrefs.GetFloat("ShearCoefficient", 35f);
+            inptShearCoefficient.text = shearCoefficient.ToString();
         }
         catch (Exception e)
         {

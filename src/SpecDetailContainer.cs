@@ -22,7 +22,7 @@ public class SpecDetailContainer
 
     //バネレート											
 
-    private float lmim;
+    private float lmin;
 
     //バネレート	
 
@@ -97,16 +97,16 @@ public class SpecDetailContainer
         }
     }
 
-    public float Lmim
+    public float Lmin
     {
         get
         {
-            return lmim;
+            return lmin;
         }
 
         set
         {
-            lmim = value;
+            lmin = value;
         }
     }
 

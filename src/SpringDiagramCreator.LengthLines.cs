@@ -99,8 +99,8 @@ public partial class SpringDiagramCreator : MonoBehaviour
             // Set length is the spring length minus the initial press value. For example, 50 - 5
             // writes "SET LENGTH 45". It is a float appended with default formatting, so no
             // rounding or unit is applied here.
-            float val = SpecDetailContainer.specDetail.SpringLength - mInitialPressValue;
-            mStreamWriter.Write("SET LENGTH " + val + LF_CODE);
+            float setLength = SpecDetailContainer.specDetail.SpringLength - mInitialPressValue;
+            mStreamWriter.Write("SET LENGTH " + setLength + LF_CODE);
             mStreamWriter.Write("  0" + LF_CODE);
 
 
