@@ -277,8 +277,6 @@ public class ManagerCalculating : MonoBehaviour
                 }
                 else
                 {
-                    inptInitialPress.text = inptInitialPress.text;
-
                     float iniPress = float.Parse(inptInitialPress.text);
                     float stroke = float.Parse(inptStroke.text);
 
@@ -324,8 +322,6 @@ public class ManagerCalculating : MonoBehaviour
                 }
                 else
                 {
-                    inptStroke.text = inptStroke.text;
-
                     float iniPress = float.Parse(inptInitialPress.text);
                     float stroke = float.Parse(inptStroke.text);
 
@@ -478,11 +474,9 @@ public class ManagerCalculating : MonoBehaviour
                     aturyoku_kg = Rud(aturyoku_kg, -2);
                     aturyoku_n = Rud(aturyoku_n, -2);
 
-                    // Each ternary assigns the label inside its branch and then again with the
-                    // result. Only the final assignment matters.
-                    txtDisplayTexts[8].text = aturyoku_kg <= 0 ? txtDisplayTexts[8].text = NONE_VALUE : txtDisplayTexts[8].text = aturyoku_kg.ToString();
-                    txtDisplayTexts[9].text = aturyoku_kg_mult <= 0 ? txtDisplayTexts[9].text = NONE_VALUE : txtDisplayTexts[9].text = aturyoku_kg_mult.ToString();
-                    txtDisplayTexts[10].text = aturyoku_n_mult <= 0 ? txtDisplayTexts[10].text = NONE_VALUE : txtDisplayTexts[10].text = aturyoku_n_mult.ToString();
+                    txtDisplayTexts[8].text = aturyoku_kg <= 0 ? NONE_VALUE : aturyoku_kg.ToString();
+                    txtDisplayTexts[9].text = aturyoku_kg_mult <= 0 ? NONE_VALUE : aturyoku_kg_mult.ToString();
+                    txtDisplayTexts[10].text = aturyoku_n_mult <= 0 ? NONE_VALUE : aturyoku_n_mult.ToString();
 
                     if (tawami <= 0)
                     {
@@ -615,8 +609,8 @@ public class ManagerCalculating : MonoBehaviour
             aturyoku_Kg2 = Rud(aturyoku_Kg2, -2);
             aturyoku_Kg2_1p = Rud(aturyoku_Kg2_1p, -2);
 
-            txtDisplayTexts[5].text = aturyoku_Kg_1p != 0 ? txtDisplayTexts[5].text = aturyoku_Kg_1p.ToString() : txtDisplayTexts[5].text = NONE_VALUE;
-            txtDisplayTexts[11].text = aturyoku_Kg2_1p != 0 ? txtDisplayTexts[11].text = aturyoku_Kg2_1p.ToString() : txtDisplayTexts[11].text = NONE_VALUE;
+            txtDisplayTexts[5].text = aturyoku_Kg_1p != 0 ? aturyoku_Kg_1p.ToString() : NONE_VALUE;
+            txtDisplayTexts[11].text = aturyoku_Kg2_1p != 0 ? aturyoku_Kg2_1p.ToString() : NONE_VALUE;
 
             // Start-of-processing rows are shown only when a shearing force and a meshing depth
             // both exist. Without them that point is the same as the final position.
@@ -628,8 +622,8 @@ public class ManagerCalculating : MonoBehaviour
             {
                 txtDisplayTexts[8].text = NONE_VALUE;
             }
-            txtDisplayTexts[6].text = aturyoku_Kg != 0 ? txtDisplayTexts[6].text = aturyoku_Kg.ToString() : txtDisplayTexts[6].text = NONE_VALUE;
-            txtDisplayTexts[12].text = aturyoku_Kg2 != 0 ? txtDisplayTexts[12].text = aturyoku_Kg2.ToString() : txtDisplayTexts[12].text = NONE_VALUE;
+            txtDisplayTexts[6].text = aturyoku_Kg != 0 ? aturyoku_Kg.ToString() : NONE_VALUE;
+            txtDisplayTexts[12].text = aturyoku_Kg2 != 0 ? aturyoku_Kg2.ToString() : NONE_VALUE;
 
             if (press != 0 && sousuu != 0)
             {
@@ -640,8 +634,8 @@ public class ManagerCalculating : MonoBehaviour
                 txtDisplayTexts[9].text = NONE_VALUE;
             }
 
-            txtDisplayTexts[7].text = aturyoku_N != 0 ? txtDisplayTexts[7].text = aturyoku_N.ToString() : txtDisplayTexts[7].text = NONE_VALUE;
-            txtDisplayTexts[13].text = aturyoku_N2 != 0 ? txtDisplayTexts[13].text = aturyoku_N2.ToString() : txtDisplayTexts[13].text = NONE_VALUE;
+            txtDisplayTexts[7].text = aturyoku_N != 0 ? aturyoku_N.ToString() : NONE_VALUE;
+            txtDisplayTexts[13].text = aturyoku_N2 != 0 ? aturyoku_N2.ToString() : NONE_VALUE;
 
             if (press != 0 && sousuu != 0)
             {

@@ -214,7 +214,7 @@ public class ManagerCalculatingGas : MonoBehaviour
                 if (mGasSpAmount > 0)
                 {
                     // Example: an initial pressure of 150 kg and 4 springs gives 600.
-                    float totalSetPress = (float.Parse(initPress)) * (float)mGasSpAmount;
+                    float totalSetPress = float.Parse(initPress) * mGasSpAmount;
 
                     txtTotalSetPressure.text = totalSetPress.ToString();
                     txtTotalSetPressure2.text = totalSetPress.ToString();

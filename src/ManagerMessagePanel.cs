@@ -356,7 +356,6 @@ public class ManagerMessagePanel : MonoBehaviour
         try
         {
             var address = PlayerPrefs.GetString("SendToMailAdress", "");
-            string toAddress = string.Empty;
             Mail(address, mTxtTitle.text, mTxtMsg.text, mFilePath);
         }
         catch (Exception e)

@@ -126,9 +126,7 @@ public partial class SpringDiagramCreator : MonoBehaviour
 	        mStreamWriter.Write(" 40" + "\r\n");
 	        mStreamWriter.Write("6.5" + "\r\n");
 	        mStreamWriter.Write("  1" + "\r\n");
-	        // The leading empty string makes the expression a string concatenation, so SpecNo is
-	        // written through string conversion.
-	        mStreamWriter.Write("" + SpecDetailContainer.specDetail.SpecNo + LF_CODE);
+	        mStreamWriter.Write(SpecDetailContainer.specDetail.SpecNo + LF_CODE);
             mStreamWriter.Write("  0" + "\r\n");
             mStreamWriter.Write("TEXT" + "\r\n");
 	        mStreamWriter.Write("  5" + "\r\n");
@@ -245,7 +243,7 @@ public partial class SpringDiagramCreator : MonoBehaviour
 	        // When the initial compression is exactly zero, a literal "0mm" is written and the
 	        // "InitPress" key is never read. That key therefore only has to exist when the value
 	        // is non-zero.
-	        if((double)(mInitialPressValue) == 0.0)
+	        if (mInitialPressValue == 0)
 	        {
 		        // The same zero check appears three times, in the mm, kg and N blocks. All three
 		        // must stay in step so that the three rows agree with each other.
@@ -328,7 +326,7 @@ public partial class SpringDiagramCreator : MonoBehaviour
 	        mStreamWriter.Write(" 40" + "\r\n");
 	        mStreamWriter.Write("6.5" + "\r\n");
 	        mStreamWriter.Write("  1" + "\r\n");
-	        if((double)(mInitialPressValue) == 0.0)
+	        if (mInitialPressValue == 0)
 	        {
 		        mStreamWriter.Write("初圧 = 0kg" + "\r\n");
 	        }
@@ -414,7 +412,7 @@ public partial class SpringDiagramCreator : MonoBehaviour
 	        mStreamWriter.Write(" 40" + "\r\n");
 	        mStreamWriter.Write("6.5" + "\r\n");
 	        mStreamWriter.Write("  1" + "\r\n");
-	        if((double)(mInitialPressValue) == 0.0)
+	        if (mInitialPressValue == 0)
 	        {
 		        mStreamWriter.Write("初圧 = 0 N" + "\r\n");
 	        }
