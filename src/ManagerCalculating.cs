@@ -101,7 +101,7 @@ public class ManagerCalculating : MonoBehaviour
                 // Shearing force in kgf = thickness × cut length × shear coefficient. For example,
                 // 2 × 100 × 35 = 7000.
                 float pressResult = conThickness * conProcLength * conShearCoefficient;
-                pressResult = Rud(pressResult, -2);
+                pressResult = Round(pressResult, -2);
 
                 inptPressure.text = pressResult.ToString();
 
@@ -140,7 +140,7 @@ public class ManagerCalculating : MonoBehaviour
                 float conShearCoefficient = float.Parse(shearCoefficient);
 
                 float pressResult = conThickness * conProcLength * conShearCoefficient;
-                pressResult = Rud(pressResult, -2);
+                pressResult = Round(pressResult, -2);
 
                 inptPressure.text = pressResult.ToString();
 
@@ -179,7 +179,7 @@ public class ManagerCalculating : MonoBehaviour
                 float conShearCoefficient = float.Parse(shearCoefficient);
 
                 float pressResult = conThickness * conProcLength * conShearCoefficient;
-                pressResult = Rud(pressResult, -2);
+                pressResult = Round(pressResult, -2);
 
                 inptPressure.text = pressResult.ToString();
 
@@ -213,7 +213,7 @@ public class ManagerCalculating : MonoBehaviour
             // The stripping force is the given percentage of the shearing force. For example, 7000
             // × 5 × 0.01 = 350 kgf.
             float strippingResult = (conPressure * conPercentage) * 0.01f;
-            strippingResult = Rud(strippingResult, -2);
+            strippingResult = Round(strippingResult, -2);
 
             inptStripping.text = strippingResult.ToString();
 
@@ -239,7 +239,7 @@ public class ManagerCalculating : MonoBehaviour
             float conPercentage = float.Parse(inptPercentage.text);
 
             float strippingResult = (conPressure * conPercentage) * 0.01f;
-            strippingResult = Rud(strippingResult, -2);
+            strippingResult = Round(strippingResult, -2);
 
             inptStripping.text = strippingResult.ToString();
 
@@ -435,7 +435,7 @@ public class ManagerCalculating : MonoBehaviour
                 var btmDead = float.Parse(btmDeadStr);
 
                 tawami = iniPress + stroke - btmDead;
-                tawami = Rud(tawami, -2);
+                tawami = Round(tawami, -2);
 
                 if (SpecDetailContainer.specDetail.SpecNo == string.Empty)
                 {
@@ -471,8 +471,8 @@ public class ManagerCalculating : MonoBehaviour
                     aturyoku_kg_mult = aturyoku_kg * spUsage;
                     aturyoku_n_mult = aturyoku_n * spUsage;
 
-                    aturyoku_kg = Rud(aturyoku_kg, -2);
-                    aturyoku_n = Rud(aturyoku_n, -2);
+                    aturyoku_kg = Round(aturyoku_kg, -2);
+                    aturyoku_n = Round(aturyoku_n, -2);
 
                     txtDisplayTexts[8].text = aturyoku_kg <= 0 ? NONE_VALUE : aturyoku_kg.ToString();
                     txtDisplayTexts[9].text = aturyoku_kg_mult <= 0 ? NONE_VALUE : aturyoku_kg_mult.ToString();
@@ -596,18 +596,18 @@ public class ManagerCalculating : MonoBehaviour
             aturyoku_Kg2 = Kgfmm * tawami2 * spUsage;
             aturyoku_Kg2_1p = Kgfmm * tawami2;
 
-            aturyoku_N = Rud(aturyoku_N, -2);
-            aturyoku_N_1p = Rud(aturyoku_N_1p, -2);
-            aturyoku_Kg = Rud(aturyoku_Kg, -2);
-            aturyoku_Kg_1p = Rud(aturyoku_Kg_1p, -2);
-            aturyoku_N1 = Rud(aturyoku_N1, -2);
-            aturyoku_N1_1p = Rud(aturyoku_N1_1p, -2);
-            aturyoku_Kg1 = Rud(aturyoku_Kg1, -2);
-            aturyoku_Kg1_1p = Rud(aturyoku_Kg1_1p, -2);
-            aturyoku_N2 = Rud(aturyoku_N2, -2);
-            aturyoku_N2_1p = Rud(aturyoku_N2_1p, -2);
-            aturyoku_Kg2 = Rud(aturyoku_Kg2, -2);
-            aturyoku_Kg2_1p = Rud(aturyoku_Kg2_1p, -2);
+            aturyoku_N = Round(aturyoku_N, -2);
+            aturyoku_N_1p = Round(aturyoku_N_1p, -2);
+            aturyoku_Kg = Round(aturyoku_Kg, -2);
+            aturyoku_Kg_1p = Round(aturyoku_Kg_1p, -2);
+            aturyoku_N1 = Round(aturyoku_N1, -2);
+            aturyoku_N1_1p = Round(aturyoku_N1_1p, -2);
+            aturyoku_Kg1 = Round(aturyoku_Kg1, -2);
+            aturyoku_Kg1_1p = Round(aturyoku_Kg1_1p, -2);
+            aturyoku_N2 = Round(aturyoku_N2, -2);
+            aturyoku_N2_1p = Round(aturyoku_N2_1p, -2);
+            aturyoku_Kg2 = Round(aturyoku_Kg2, -2);
+            aturyoku_Kg2_1p = Round(aturyoku_Kg2_1p, -2);
 
             txtDisplayTexts[5].text = aturyoku_Kg_1p != 0 ? aturyoku_Kg_1p.ToString() : NONE_VALUE;
             txtDisplayTexts[11].text = aturyoku_Kg2_1p != 0 ? aturyoku_Kg2_1p.ToString() : NONE_VALUE;
@@ -660,7 +660,7 @@ public class ManagerCalculating : MonoBehaviour
     /// to 1235, giving 12.35. Every displayed force and deflection goes through this, so changing
     /// it changes all results at once.
     /// </summary>
-    private float Rud(float tgtVal, int place)
+    private float Round(float tgtVal, int place)
     {
         try{
             return Mathf.RoundToInt(tgtVal * 100) / 100f;
@@ -714,7 +714,7 @@ public class ManagerCalculating : MonoBehaviour
                 // has already been updated.
                 float stroke = float.Parse(inptStroke.text);
                 float tmp = iniPressf + stroke - (f_sousuu + f_thickness);
-                tmp = Rud(tmp, -2);
+                tmp = Round(tmp, -2);
 
                 if (tmp <= 0)
                 {

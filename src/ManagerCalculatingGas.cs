@@ -286,7 +286,7 @@ public class ManagerCalculatingGas : MonoBehaviour
                 // gives infinity or NaN rather than throwing.
                 mSpringRate = (mEndPress - mInitPress) / mStroke;
                 // This rounds to two decimals, for example 1.236 becomes 1.24.
-                mSpringRate = Rud(mSpringRate, -2);
+                mSpringRate = Round(mSpringRate, -2);
 
                 // A rate that rounds to 0 shows "---". A negative rate, where the end pressure is
                 // below the initial pressure, is shown in red.
@@ -322,7 +322,7 @@ public class ManagerCalculatingGas : MonoBehaviour
     /// <summary>
     /// Rounds to two decimal places through Mathf.RoundToInt, for example 3.14159 becomes 3.14.
     /// </summary>
-    float Rud(float tgtVal, int place)
+    float Round(float tgtVal, int place)
     {
         try
         {
