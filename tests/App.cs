@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -8,6 +9,15 @@ using UnityEngine;
 /// <summary>Runs the example program, as a user starts it, on the given actions and returns what it printed.</summary>
 static class App
 {
+    /// <summary>
+    /// Mono's web client finishes each request on the thread pool. The test runner keeps pool
+    /// threads busy, so without spare ones the info fetch can miss the coroutine's window.
+    /// </summary>
+    static App()
+    {
+        ThreadPool.SetMinThreads(16, 16);
+    }
+
     /// <summary>A settings folder of its own, past the first start's greeting.</summary>
     public static string Run(params string[] actions)
     {
