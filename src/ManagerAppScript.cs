@@ -348,7 +348,7 @@ public class ManagerAppScript : MonoBehaviour
                 ManagerCalculating.springUsageCount = 50;
                 imgCoilSpImg.color = new Color(169f / 255f, 98f / 255f, 47f / 255f);
             }
-            else if ((selectedSpType == "SWG")) {
+            else if (selectedSpType == "SWG") {
                 tgl50.interactable = true;
                 tgl30.interactable = true;
                 tgl50.isOn = true;

@@ -1270,13 +1270,13 @@ public class ManagerCalculating : MonoBehaviour
                     springUsageCount = 100;
                     break;
 
-                case ("50万回"):
+                case "50万回":
 
                     maxDeflection = float.Parse(GameObject.Find("txtfmm50").GetComponent<Text>().text);
                     springUsageCount = 50;
                     break;
 
-                case ("30万回"):
+                case "30万回":
 
                     maxDeflection = float.Parse(GameObject.Find("txtfmm30").GetComponent<Text>().text);
                     springUsageCount = 30;
